@@ -170,7 +170,6 @@ public class GUI_STARS : MonoBehaviour
         
 			for ( int i=0; i<count; i++ ) {
 				ID = 0;
-				ID = number % m;              
 				// For the i-th digit, m = 10^(i+1): 4729 % 100 = 29, 29 / 10 = 2 gives the tens
 				// digit.
 				if ((number % m)/(m/10)>0)

@@ -40,7 +40,7 @@ public class SoundClass : MonoBehaviour
 			menuEngine.volume = 0.5f;
 			menuEngine.loop = true;
 			
-			if(Library.sound == false) {
+			if(Library.sound) {
 				menuEngine.Play();
 		soundEmiter.emissionRate = 0.5f;
 		soundEmiter.Play();

@@ -57,6 +57,7 @@ public class Stars_Settings : MonoBehaviour {
         MODEL3D_2_COLOR = new int[20];
         SAMPLE = new int[42];
         SAMPLE_2 = new int[84];
+        RestoreStars();
     }
 
 

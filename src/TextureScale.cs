@@ -23,7 +23,7 @@ public class TextureScale
         float originY = (float)height / 2;
         for (int y = 0; y < height; y++)
         {
-            float first = (originY - y);
+            float first = (y - originY);
             for (int x = 0; x < width; x++)
             {
                 float second = (x - originX);
@@ -109,7 +109,7 @@ public class TextureScale
                 B = Mathf.Max(0, B);
                 A = Mathf.Min(255, A);
                 A = Mathf.Max(0, A);
-                destPixels[x * width + y] = new Color(R/255f, G/255f, B/255f, A/255f);
+                destPixels[y * width + x] = new Color(R/255f, G/255f, B/255f, A/255f);
             }
         }
         // SetPixels updates only the CPU copy; the GPU sees the result after Apply is called.
