@@ -154,7 +154,8 @@ public class ModelCore : MonoBehaviour
 	
 	/// <summary>
 	/// Shrinks the model (donutModel's parent, which ColorScreen.show grows again), then takes the toppings off
-	/// and puts back the tire and frosting 0 that GUI_StartScreen.showMakeComplete assumes.
+	/// and puts back the tire, frosting 0 and the spinned plate in colour 0 (texture 1) that
+	/// GUI_StartScreen.showMakeComplete sets in Core without showing them.
 	/// </summary>
 	void hideModel(){
 		Hashtable animationPos = iTween.Hash ();
@@ -177,5 +178,7 @@ public class ModelCore : MonoBehaviour
 		
 		swapModel(Core.TIRE_TYPE);
 		swapZigZag(0);
+		Plate_Core.changeFastPlateModel(Core.PLATE_SPINNED_TYPE);
+		Plate_Core.changeFastPlateColor(1);
 	}
 }
