@@ -20,6 +20,7 @@ public class Models3D : MonoBehaviour
 	/// </summary>
 	public static void show_model(int id1, int id2){
 		INSTANCE.showModels(id1, id2);
+		Core.CHANGED = true;
 	}
 	
 	void showModels(int id1, int id2){

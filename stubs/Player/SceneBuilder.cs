@@ -19,6 +19,7 @@ public static class SceneBuilder
 		Mesh tire = Quad("tire", 1, false), full = Quad("full", 1, false);
 		GameObject model = Make("Model", donut, tire);
 		model.AddComponent<MeshCollider>();
+		model.renderer.material.SetTexture("_ZigzagTex", Tex("Textures/Zigzag/pancake-frosting-0"));   // frosting 0, which edit mode starts with
 		model.transform.eulerAngles = new Vector3(270, 31.5f, 0);   // lying flat, as ObjectCam.resetObject puts it
 		GameObject[] toppings = new GameObject[Models3D_Settings.item_name.Length];
 		for (int i = 0; i < toppings.Length; i++)
