@@ -19,8 +19,8 @@ public class TextureScale
         Color[] destPixels = new Color[sourcePixels.Length];
         int width = sourceTexture.width;
         int height = sourceTexture.height;
-        float originX = (float)width / 2;
-        float originY = (float)height / 2;
+        float originX = (float)(width - 1) / 2;
+        float originY = (float)(height - 1) / 2;
         for (int y = 0; y < height; y++)
         {
             float first = (y - originY);
