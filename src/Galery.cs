@@ -334,6 +334,7 @@ public class Galery : MonoBehaviour {
 		if (GetFiles.galleryImageCount > activeImageId) {
 			ModelCore.showModelFast (Core.getModelTypeId ( GetFiles.getModelType (activeImageId)) );
 			Plate_Core.changeFastPlateModel (Core.getPlateTypeId (GetFiles.getGalleryPlate (activeImageId)) );
+			Plate_Core.changeFastPlateColor ( GetFiles.getGalleryPlateColor (activeImageId) );
 			ModelCore.showFastZigZag (GetFiles.getGalleryZigColor( activeImageId) );
 
 			donutModel.renderer.material.SetTexture ("_DecalTex2", GetFiles.getGalleryImage (activeImageId));
