@@ -18,11 +18,11 @@ namespace UnityEngine
 		public static bool GetMouseButton(int button) { return held[button]; }
 		public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
 
-		// This frame's mouse move in pixels, y up.
+		// This frame's mouse move in pixels, y up, times the mouse axes' default sensitivity 0.1.
 		public static float GetAxis(string axisName)
 		{
-			if (axisName == "Mouse X") return dx;
-			if (axisName == "Mouse Y") return dy;
+			if (axisName == "Mouse X") return dx * 0.1f;
+			if (axisName == "Mouse Y") return dy * 0.1f;
 			return 0;
 		}
 
