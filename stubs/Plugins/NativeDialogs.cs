@@ -5,14 +5,9 @@ using UnityEngine;
 
 public static class NativeDialogs
 {
-	class Dialog { public string Line; public Action<bool> Answered; }
+	class Dialog { public Action<bool> Answered; }
 
 	static List<Dialog> open = new List<Dialog>();
-
-	public static int Count { get { return open.Count; } }
-
-	// the line printed for the most recent open dialog, null when none
-	public static string Top { get { return open.Count == 0 ? null : open[open.Count - 1].Line; } }
 
 	// prints "[tag] title | message | [yes] [no]" (empty buttons left out) and holds it open
 	public static void Open(string tag, string title, string message, string yes, string no, Action<bool> answered)
@@ -21,7 +16,7 @@ public static class NativeDialogs
 		if (!string.IsNullOrEmpty(yes)) line += " [" + yes + "]";
 		if (!string.IsNullOrEmpty(no)) line += " [" + no + "]";
 		PlayerLoop.Print(line);
-		open.Add(new Dialog { Line = line, Answered = answered });
+		open.Add(new Dialog { Answered = answered });
 	}
 
 	// answers the most recently opened dialog still open; false when none

@@ -3,7 +3,7 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
+	public enum RuntimePlatform { IPhonePlayer = 8, Android = 11 }
 
 	public static class Application
 	{
@@ -30,9 +30,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float time { get { return (float)PlayerLoop.clock; } }
 		public static float deltaTime { get { return PlayerLoop.DeltaTime; } }
-		public static float fixedDeltaTime { get { return PlayerLoop.DeltaTime; } }
 	}
 
 	public static class Debug

@@ -1,7 +1,7 @@
 // Stand-in for Unity's AudioSource, ParticleSystem and Rigidbody: state only, nothing is heard, drawn or simulated.
 namespace UnityEngine
 {
-	public class AudioSource : Behaviour
+	public class AudioSource : Component
 	{
 		public AudioClip clip;
 		public float volume = 1;
@@ -10,7 +10,6 @@ namespace UnityEngine
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void Pause() { isPlaying = false; }
-		public void Stop() { isPlaying = false; }
 	}
 
 	public class ParticleSystem : Component
@@ -19,7 +18,6 @@ namespace UnityEngine
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void Pause() { isPlaying = false; }
-		public void Stop() { isPlaying = false; }
 	}
 
 	public class Rigidbody : Component

@@ -1,7 +1,7 @@
 // Stand-in for Unity's Camera: a perspective projection both ways between the world and screen pixels.
 namespace UnityEngine
 {
-	public class Camera : Behaviour
+	public class Camera : Component
 	{
 		public float fieldOfView = 60;   // vertical, degrees
 		public float nearClipPlane = 0.3f;
@@ -9,7 +9,7 @@ namespace UnityEngine
 		public int pixelWidth { get { return Screen.width; } }
 		public int pixelHeight { get { return Screen.height; } }
 
-		// The first enabled camera tagged MainCamera, or null.
+		// The first camera tagged MainCamera, or null.
 		public static Camera main
 		{
 			get
@@ -17,7 +17,7 @@ namespace UnityEngine
 				foreach (GameObject g in PlayerLoop.Objects)
 				{
 					Camera c = g ? g.GetComponent<Camera>() : null;
-					if (c && c.enabled && g.tag == "MainCamera") return c;
+					if (c && g.tag == "MainCamera") return c;
 				}
 				return null;
 			}

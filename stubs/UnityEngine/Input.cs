@@ -3,19 +3,18 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None = 0, Escape = 27, Menu = 319 }
+	public enum KeyCode { Escape = 27 }
 
 	public static class Input
 	{
 		static float gx, gy;    // GUI coordinates, origin top-left
-		static readonly bool[] held = new bool[3], down = new bool[3], up = new bool[3];
+		static readonly bool[] down = new bool[3], up = new bool[3];
 		static float dx, dy;
 		static readonly HashSet<KeyCode> keysUp = new HashSet<KeyCode>();
 
 		public static Vector3 mousePosition { get { return new Vector3(gx, Screen.height - gy, 0); } }
 		public static bool GetMouseButtonDown(int button) { return down[button]; }
 		public static bool GetMouseButtonUp(int button) { return up[button]; }
-		public static bool GetMouseButton(int button) { return held[button]; }
 		public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
 
 		// This frame's mouse move in pixels, y up, times the mouse axes' default sensitivity 0.1.
@@ -26,8 +25,8 @@ namespace UnityEngine
 			return 0;
 		}
 
-		internal static void Press(float x, float y) { gx = x; gy = y; held[0] = true; down[0] = true; }
-		internal static void Release(float x, float y) { gx = x; gy = y; held[0] = false; up[0] = true; }
+		internal static void Press(float x, float y) { gx = x; gy = y; down[0] = true; }
+		internal static void Release(float x, float y) { gx = x; gy = y; up[0] = true; }
 		internal static void Move(float x, float y)
 		{
 			dx += x - gx;
@@ -46,7 +45,6 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			EndFrame();
-			for (int i = 0; i < 3; i++) held[i] = false;
 			gx = gy = 0;
 		}
 	}

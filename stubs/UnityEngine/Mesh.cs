@@ -6,19 +6,9 @@ namespace UnityEngine
 		Vector3[] _vertices = new Vector3[0];
 		public Vector3[] vertices { get { return (Vector3[])_vertices.Clone(); } set { _vertices = value == null ? new Vector3[0] : (Vector3[])value.Clone(); } }
 		int[] _triangles = new int[0];
-		public int[] triangles { get { return (int[])_triangles.Clone(); } set { _triangles = value == null ? new int[0] : (int[])value.Clone(); } }
+		public int[] triangles { set { _triangles = value == null ? new int[0] : (int[])value.Clone(); } }
 		Vector2[] _uv = new Vector2[0];
-		public Vector2[] uv { get { return (Vector2[])_uv.Clone(); } set { _uv = value == null ? new Vector2[0] : (Vector2[])value.Clone(); } }
-
-		// Local-space box around the vertices.
-		public Bounds bounds
-		{
-			get
-			{
-				if (_vertices.Length == 0) return new Bounds(Vector3.zero, Vector3.zero);
-				return Box(_vertices);
-			}
-		}
+		public Vector2[] uv { set { _uv = value == null ? new Vector2[0] : (Vector2[])value.Clone(); } }
 
 		// The axis-aligned box around some points.
 		internal static Bounds Box(Vector3[] points)

@@ -1,4 +1,4 @@
-// Stand-in for Unity's object model: Object, GameObject, Component, Behaviour and MonoBehaviour.
+// Stand-in for Unity's object model: Object, GameObject, Component and MonoBehaviour.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,7 +36,6 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !Same(a, b); }
 		public override bool Equals(object other) { return (other is null || other is Object) && Same(this, other as Object); }
 		public override int GetHashCode() { return id; }
-		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 	}
 
 	public sealed class GameObject : Object
@@ -46,7 +45,6 @@ namespace UnityEngine
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -122,7 +120,6 @@ namespace UnityEngine
 		public Transform transform { get { return owner.transform; } }
 		internal override string GetName() { return owner.name; }
 		internal override void SetName(string value) { owner.name = value; }
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
@@ -136,12 +133,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Behaviour : Component
-	{
-		public bool enabled { get; set; } = true;
-	}
-
-	public class MonoBehaviour : Behaviour
+	public class MonoBehaviour : Component
 	{
 		// Player loop state and the frame methods bound once per component.
 		internal bool awoken, started;

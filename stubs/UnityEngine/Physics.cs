@@ -3,20 +3,12 @@ namespace UnityEngine
 {
 	public struct RaycastHit
 	{
-		public Vector3 point { get; internal set; }
 		public float distance { get; internal set; }
 		public Collider collider { get; internal set; }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 		public Vector2 textureCoord { get; internal set; }   // uv at the hit, from the barycentric coordinates
-		public int triangleIndex { get; internal set; }
 	}
 
-	public class Collider : Component
-	{
-		public bool enabled = true;
-		// Nearest hit of this collider within maxDistance.
-		public virtual bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = new RaycastHit(); return false; }
-	}
+	public class Collider : Component { }
 
 	public class MeshCollider : Collider
 	{
@@ -28,8 +20,8 @@ namespace UnityEngine
 			set { _mesh = value; meshSet = true; }
 		}
 
-		// Both faces count (Moller-Trumbore on every triangle).
-		public override bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+		// Nearest hit of this collider within maxDistance. Both faces count (Moller-Trumbore on every triangle).
+		public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = new RaycastHit();
 			Mesh m = sharedMesh;
@@ -54,7 +46,7 @@ namespace UnityEngine
 				float dist = Vector3.Dot(e2, q) / det;
 				if (dist < 0 || dist > best) continue;
 				found = true; best = dist;
-				hitInfo.point = o + d * dist; hitInfo.distance = dist; hitInfo.collider = this; hitInfo.triangleIndex = i / 3;
+				hitInfo.distance = dist; hitInfo.collider = this;
 				hitInfo.textureCoord = uv.Length == w.Length ? uv[t[i]] * (1 - u - v) + uv[t[i + 1]] * u + uv[t[i + 2]] * v : Vector2.zero;
 			}
 			return found;
@@ -65,7 +57,7 @@ namespace UnityEngine
 	{
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity); }
 
-		// Nearest hit over every enabled MeshCollider of the live objects.
+		// Nearest hit over every MeshCollider of the live objects.
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
 		{
 			hitInfo = new RaycastHit();
@@ -74,7 +66,7 @@ namespace UnityEngine
 			{
 				MeshCollider c = g ? g.GetComponent<MeshCollider>() : null;
 				RaycastHit h;
-				if (c && c.enabled && c.Raycast(ray, out h, distance) && (!found || h.distance < hitInfo.distance)) { hitInfo = h; found = true; }
+				if (c && c.Raycast(ray, out h, distance) && (!found || h.distance < hitInfo.distance)) { hitInfo = h; found = true; }
 			}
 			return found;
 		}

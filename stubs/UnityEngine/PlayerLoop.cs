@@ -7,15 +7,13 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
@@ -82,7 +80,6 @@ namespace UnityEngine
 		// While true, AddComponent does not call Awake; turning it off calls the pending Awakes in creation order.
 		public static bool Loading
 		{
-			get { return loading; }
 			set
 			{
 				loading = value;
@@ -96,7 +93,7 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
-			// Start, for enabled components not yet started (those added during this frame wait for the next).
+			// Start, for components not yet started (those added during this frame wait for the next).
 			if (pendingStart.Count > 0)
 			{
 				List<MonoBehaviour> list = pendingStart, keep = new List<MonoBehaviour>();
@@ -104,7 +101,7 @@ namespace UnityEngine
 				foreach (MonoBehaviour mb in list)
 				{
 					if (mb.destroyed) continue;
-					if (!mb.enabled || !mb.awoken) { keep.Add(mb); continue; }
+					if (!mb.awoken) { keep.Add(mb); continue; }
 					mb.started = true;
 					Run(mb, HooksOf(mb.GetType()).Start);
 				}
@@ -115,13 +112,13 @@ namespace UnityEngine
 			for (int i = 0; i < n; i++)
 			{
 				MonoBehaviour mb = behaviours[i];
-				if (mb.fixedUpdate != null && mb.started && mb.enabled && !mb.destroyed) Run(mb.fixedUpdate);
+				if (mb.fixedUpdate != null && mb.started && !mb.destroyed) Run(mb.fixedUpdate);
 			}
 			n = behaviours.Count;
 			for (int i = 0; i < n; i++)
 			{
 				MonoBehaviour mb = behaviours[i];
-				if (mb.update != null && mb.started && mb.enabled && !mb.destroyed) Run(mb.update);
+				if (mb.update != null && mb.started && !mb.destroyed) Run(mb.update);
 			}
 			n = coroutines.Count;
 			for (int i = 0; i < n; i++)
@@ -138,7 +135,7 @@ namespace UnityEngine
 			for (int i = 0; i < n; i++)
 			{
 				MonoBehaviour mb = behaviours[i];
-				if (mb.onGUI == null || !mb.started || !mb.enabled || mb.destroyed) continue;
+				if (mb.onGUI == null || !mb.started || mb.destroyed) continue;
 				GUI.BeginComponent(mb);
 				Run(mb.onGUI);
 			}

@@ -8,8 +8,7 @@ namespace UnityEngine
 		public bool enabled = true;
 		Material _material;
 		// One material per renderer, made on first use.
-		public Material material { get { if (_material == null) _material = new Material(); return _material; } set { _material = value; } }
-		public Material sharedMaterial { get { return material; } set { _material = value; } }
+		public Material material { get { if (_material == null) _material = new Material(); return _material; } }
 
 		// World box of the MeshFilter's mesh, or a unit box at the position when there is none.
 		public Bounds bounds
@@ -32,8 +31,6 @@ namespace UnityEngine
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 		public void SetTexture(string propertyName, Texture texture) { slots[propertyName] = texture; }
 		public Texture GetTexture(string propertyName) { Texture t; slots.TryGetValue(propertyName, out t); return t; }
-		// There is no shader: a property exists once a texture was set in it.
-		public bool HasProperty(string propertyName) { return slots.ContainsKey(propertyName); }
 		// For the host: every slot set so far, in the order first set.
 		public IEnumerable<KeyValuePair<string, Texture>> Slots { get { return slots; } }
 	}

@@ -5,10 +5,7 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public class AudioClip : Object
-	{
-		public float length { get; internal set; }
-	}
+	public class AudioClip : Object { }
 
 	public static class Resources
 	{
@@ -26,7 +23,7 @@ namespace UnityEngine
 				t.LoadImage(File.ReadAllBytes(file + ".png"));
 				o = t;
 			}
-			else if (File.Exists(file + ".wav")) o = new AudioClip { length = WavLength(File.ReadAllBytes(file + ".wav")) };
+			else if (File.Exists(file + ".wav")) o = new AudioClip();
 			else return null;
 			o.name = path;
 			cache[path] = o;
@@ -53,21 +50,6 @@ namespace UnityEngine
 					if (Directory.Exists(r)) return root = r;
 				}
 			return null;
-		}
-
-		// Seconds of sound: data size over bytes per second, from the RIFF chunks.
-		static float WavLength(byte[] b)
-		{
-			int rate = 0, channels = 0, bits = 0;
-			for (int i = 12; i + 8 <= b.Length; )
-			{
-				string id = System.Text.Encoding.ASCII.GetString(b, i, 4);
-				int size = BitConverter.ToInt32(b, i + 4);
-				if (id == "fmt ") { channels = BitConverter.ToInt16(b, i + 10); rate = BitConverter.ToInt32(b, i + 12); bits = BitConverter.ToInt16(b, i + 22); }
-				if (id == "data" && rate > 0) return (float)size / (rate * channels * (bits / 8));
-				i += 8 + size + (size & 1);
-			}
-			return 0;
 		}
 	}
 }

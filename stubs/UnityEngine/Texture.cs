@@ -6,7 +6,7 @@ using StbImageWriteSharp;
 
 namespace UnityEngine
 {
-	public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+	public enum TextureFormat { RGBA32 = 4, ARGB32 = 5 }
 
 	public class Texture : Object
 	{
@@ -17,14 +17,13 @@ namespace UnityEngine
 	public class Texture2D : Texture
 	{
 		Color[] pixels;   // row 0 = bottom, as in Unity
-		public TextureFormat format { get; private set; }
 
 		public Texture2D(int width, int height) : this(width, height, TextureFormat.ARGB32, true) { }
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height, format, mipmap, false) { }
 		// A new texture is transparent black.
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap, bool linear)
 		{
-			this.width = width; this.height = height; this.format = format;
+			this.width = width; this.height = height;
 			pixels = new Color[width * height];
 		}
 
@@ -72,7 +71,7 @@ namespace UnityEngine
 			ImageResult img;
 			try { img = ImageResult.FromMemory(data, StbImageSharp.ColorComponents.RedGreenBlueAlpha); }
 			catch (Exception) { return false; }
-			width = img.Width; height = img.Height; format = TextureFormat.ARGB32;
+			width = img.Width; height = img.Height;
 			pixels = new Color[width * height];
 			byte[] d = img.Data;
 			for (int y = 0; y < height; y++)
