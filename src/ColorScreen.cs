@@ -83,8 +83,7 @@ public class ColorScreen : MonoBehaviour
 	/// </summary>
 	void changeGlaze(int id){
 		selectedTexture = id;
-		string type = Core.ACTIVE_MODEL_TYPE == Core.FULL_TYPE ? "full" : "tire";
-		donutModel.renderer.material.mainTexture = Core.Load("Textures/Glaze/" + type + "-glaze-" + id) as Texture2D;
+		donutModel.renderer.material.mainTexture = Core.Load("Textures/Glaze/" + Core.ACTIVE_MODEL_TYPE + "-glaze-" + id) as Texture2D;
 	}
 	
 	//cake

@@ -98,6 +98,9 @@ public class GUI_Galery : MonoBehaviour
             yPos = (GUI_Drawer.getYPos() + Settings.ScaleX(15));
 
 
+        DrawTwitter(250, yPos - Settings.ScaleX(55));
+        DrawFacebook(50, yPos - Settings.ScaleX(55));
+        DrawScreenShot(150, yPos - Settings.ScaleX(55));
         DrawDelete(50, yPos - Settings.ScaleX(55));
 
 

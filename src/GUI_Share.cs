@@ -39,7 +39,7 @@ public class GUI_Share : GUI_MENU
 
     void OnGUI()
     {
-        if ( !visible)
+        if (!visible || !Core.EDIT_MODE)
             return;
 
         Rect rect = getRect();

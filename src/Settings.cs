@@ -8,16 +8,10 @@ public class Settings : MonoBehaviour
 	// true on the first start only
 	public static bool FIRST_RUN;
 	
-	public static Settings INSTANCE;
-	
 	// in Awake, so it is known before any Start reads it
 	void Awake () {
 		FIRST_RUN = PlayerPrefs.GetInt("FIRST_RUN", 1) == 1;
 		PlayerPrefs.SetInt("FIRST_RUN", 0);
-	}
-	
-	void Start () {
-		INSTANCE = this;
 	}
 	
 	// whole pixels: GUI_STARS passes the result as an int
@@ -27,6 +21,6 @@ public class Settings : MonoBehaviour
 	
 	// the start screen's hit areas
 	public static int GetXPosition(float v){
-		return (int)(v * Screen.width / 768f);
+		return ScaleX(v);
 	}
 }

@@ -254,7 +254,7 @@ public class Stars_Settings : MonoBehaviour {
             PlayerPrefsX.SetLong("bonus_time", y);
         }
         // Stored as a UTC file time, in 100-ns ticks since 1601.
-        TARGET_BONUS_TIME = DateTime.FromFileTimeUtc(y);
+        TARGET_BONUS_TIME = DateTime.FromFileTime(y);
     }
 
     public static void LoadNextBonus()
@@ -374,7 +374,7 @@ public class Stars_Settings : MonoBehaviour {
             {
                 PlayerPrefsX.SetLong("daily_bonus_time", y);
             }
-            TARGET_DAILY_BONUS_TIME = DateTime.FromFileTimeUtc(y);
+            TARGET_DAILY_BONUS_TIME = DateTime.FromFileTime(y);
             TestDailyBonusTime();
         }
     }

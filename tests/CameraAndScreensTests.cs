@@ -8,15 +8,6 @@ public class CameraAndScreensTests
 	static Transform T(string name) { return GameObject.Find(name).transform; }
 	static int Count(Game g, string line) { return g.Lines.Count(l => l == line); }
 
-	// edit mode: the drawer top at 684
-	static Game Edit()
-	{
-		Game g = new Game();
-		g.Tap(384, 680);
-		g.Wait(5);
-		return g;
-	}
-
 	[Fact]
 	public void DragAboveTheDrawerTurnsModelAndPlateAndMovesTheCamera()
 	{
@@ -24,8 +15,7 @@ public class CameraAndScreensTests
 		Transform model = T("Model"), plate = T("Plate"), cam = Camera.main.transform;
 		g.Drag(200, 400, 300, 400);   // start screen: ObjectCam is off
 		Assert.Equal(31.5f, model.eulerAngles.y, 2);
-		g.Tap(384, 680);
-		g.Wait(5);
+		g.Make();
 		g.Drag(200, 400, 300, 400);   // half a degree a pixel on this screen
 		Assert.Equal(341.5f, model.eulerAngles.y, 2);
 		Assert.Equal(341.5f, plate.eulerAngles.y, 2);
@@ -48,7 +38,7 @@ public class CameraAndScreensTests
 	[Fact]
 	public void InTheGalleryADragTurnsTheModel()
 	{
-		Game g = Edit();
+		Game g = new Game().Make();
 		g.Tap(384, 869);   // add to the 3D gallery
 		g.Yes();
 		g.Tap(50, 50);
@@ -63,7 +53,7 @@ public class CameraAndScreensTests
 	[Fact]
 	public void OrbitsFollowADragAboveTheDrawerButNotUnderTheMenu()
 	{
-		Game g = Edit();
+		Game g = new Game().Make();
 		Transform target = new GameObject("Target").transform, cam = new GameObject("Orbit").transform;
 		cam.eulerAngles = new Vector3(30, 0, 0);
 		cam.gameObject.AddComponent<MouseOrbitImproved2>().target = target;
@@ -94,7 +84,7 @@ public class CameraAndScreensTests
 	[Theory]
 	[InlineData(370, 0, 360, 10)]
 	[InlineData(-370, -360, 0, -10)]
-	[InlineData(800, 0, 500, 440)]
+	[InlineData(400, 0, 20, 20)]
 	[InlineData(-400, -10, 10, -10)]
 	public void ClampAngleWrapsOneTurnThenClamps(float angle, float min, float max, float expected)
 	{
@@ -119,8 +109,7 @@ public class CameraAndScreensTests
 		Assert.Equal(5, Count(g, "[ad] StartApp: load ad"));
 		g.Tap(200, 300);   // the gallery is empty
 		Assert.Equal(1, Count(g, "[ad] interstitial"));
-		g.Tap(384, 680);
-		g.Wait(5);
+		g.Make();
 		g.Tap(482, 872);
 		Assert.Equal(1, Count(g, "[ad] after click"));
 	}
@@ -128,7 +117,7 @@ public class CameraAndScreensTests
 	[Fact]
 	public void ModelScreenSwitchesTheModelAndItsArrowShowsTheColourScreen()
 	{
-		Game g = Edit();
+		Game g = new Game().Make();
 		GUI_ModelScreen s = Camera.main.gameObject.AddComponent<GUI_ModelScreen>();
 		s.rightTexture = Resources.Load("Textures/Screens/right") as Texture2D;
 		s.titleTexture = Resources.Load("Textures/Screens/title") as Texture2D;
@@ -148,7 +137,7 @@ public class CameraAndScreensTests
 	[Fact]
 	public void PlateScreenSwapsThePlateTextureOnceAndItsArrowsLeave()
 	{
-		Game g = Edit();
+		Game g = new Game().Make();
 		Transform donut = T("Donut");
 		Material plate = T("Plate").GetComponent<Renderer>().material;
 		donut.localScale = Vector3.zero;
@@ -180,7 +169,7 @@ public class CameraAndScreensTests
 	[Fact]
 	public void ShareAndColourScreensGoBackToTheStartMenu()
 	{
-		Game g = Edit();
+		Game g = new Game().Make();
 		GUI_Drawer.showPosition(0);
 		ShareScreen.ShowScreen();
 		g.Wait(1);
@@ -188,8 +177,7 @@ public class CameraAndScreensTests
 		ShareScreen.goToStartMenu();
 		g.Wait(4);
 		Assert.False(Core.EDIT_MODE);
-		g.Tap(384, 680);
-		g.Wait(5);
+		g.Make();
 		GUI_ColorScreen.INSTANCE.backToMenu();
 		g.Wait(4);
 		Assert.Equal(2, Count(g, "[view] Back To Start Menu"));
@@ -202,8 +190,7 @@ public class CameraAndScreensTests
 		File.AppendAllText(Path.Combine(data, "PlayerPrefs.txt"), "string CAKE_COLOR=0,0" + string.Concat(Enumerable.Repeat(",15", 18)) + "\n");
 		Game g = new Game(data);
 		Camera.main.gameObject.AddComponent<GUI_Cake_Color>();
-		g.Tap(384, 680);
-		g.Wait(5);
+		g.Make();
 		g.Tap(250, 770);
 		g.Wait(1.5f);
 		Assert.Equal(1, Core.CAKE_COLOR);

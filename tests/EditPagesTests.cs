@@ -7,9 +7,7 @@ public class EditPagesTests
 	// edit mode, turned to the given drawer page
 	static Game Edit(int page)
 	{
-		Game game = new Game();
-		game.Tap(384, 680);
-		game.Wait(5);
+		Game game = new Game().Make();
 		for (int i = 0; i < page; i++)
 		{
 			game.Drag(600, 850, 200, 850);

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -9,7 +8,7 @@ public class GalleryTests
 	[Fact]
 	public void SaveWritesTheDecorationNamedBySettingsAndClearsTheFlags()
 	{
-		Game game = Made();
+		Game game = new Game().Make();
 		Design(3, 11, Core.PLATE_OCTAGON_TYPE, 12, 7, Core.FULL_TYPE, 5, 19);
 		Texture2D decal = Paint();
 		game.Tap(384, 869);
@@ -39,7 +38,7 @@ public class GalleryTests
 	[Fact]
 	public void OpenAfterARestartShowsTheSavedDesign()
 	{
-		Game game = Made();
+		Game game = new Game().Make();
 		Design(3, 11, Core.PLATE_OCTAGON_TYPE, 12, 7, Core.FULL_TYPE, 5, 19);
 		byte[] decal = Paint().EncodeToPNG();
 		game.Tap(384, 869);
@@ -81,6 +80,7 @@ public class GalleryTests
 		Game game = Seeded("01_00_02_05_01_01_01_01", "06_00_02_09_02_02_02_02");
 		string[] files = Files(game);
 		Open(game);
+		Assert.Empty(game.Buttons("GUI_Share"));
 		game.Tap(708, 909);
 		game.Wait(1.5f);
 		game.Tap(384, 909);
@@ -119,39 +119,27 @@ public class GalleryTests
 		Assert.True(game.Has("[view] Back To Start Menu") && game.Has("[ad] interstitial") && PromoIcon.VISIBLE);
 	}
 
+	// the share-sheet button and the photo-gallery button above the trash
 	[Theory]
-	[InlineData(true, 0, "[share] Happy Easter!")]
-	[InlineData(true, 1, "[toast] Your egg has been added to the photo gallery")]
-	[InlineData(false, 0, "[share] Happy Easter!")]
-	[InlineData(false, 1, "[toast] Your egg has been added to the photo gallery")]
-	public void ScreenshotIsTakenWithoutTheMenuAndShared(bool gallery, int shareType, string shared)
+	[InlineData(184, "[share] Happy Easter!")]
+	[InlineData(584, "[toast] Your egg has been added to the photo gallery")]
+	public void ScreenshotIsTakenWithoutTheMenuAndShared(float x, string shared)
 	{
-		Game game = gallery ? Seeded("01_00_02_05_01_01_01_01") : Made();
-		if (gallery) Open(game);
-		System.Type type = gallery ? typeof(GUI_Galery) : typeof(GUI_Share);
-		string menu = gallery ? "GUI_Galery" : "GUI_Edit";
-		type.GetField("shareType", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, shareType);
-		if (gallery) GUI_Galery.INSTANCE.makeScreen(); else GUI_Share.INSTANCE.makeScreen2();
+		Game game = Seeded("01_00_02_05_01_01_01_01");
+		Open(game);
+		game.Tap(x, 799);
 		game.Wait(0.6f);
 		string shot = Path.Combine(game.Data, "Screenshot.png");
 		Assert.True(File.Exists(shot));
 		Assert.Contains(game.Textures(), t => t.Texture == "Textures/GUI/appIcon");
-		Assert.DoesNotContain(game.Buttons(menu), b => b.Rect.y < 100);
+		Assert.DoesNotContain(game.Buttons("GUI_Galery"), b => b.Rect.y < 100);
 		Assert.False(game.Has(shared));
 		game.Wait(2);
 		Assert.True(game.Has(shared));
-		Assert.True(game.Has(shareType == 1 ? "[gallery] " + Path.Combine(game.Data, "PhotoGallery", "Screenshot.png") : shot));
+		Assert.True(game.Has(x > 384 ? "[gallery] " + Path.Combine(game.Data, "PhotoGallery", "Screenshot.png") : shot));
 		game.Wait(1);
 		Assert.DoesNotContain(game.Textures(), t => t.Texture == "Textures/GUI/appIcon");
-		Assert.Contains(game.Buttons(menu), b => b.Rect.y < 100);
-	}
-
-	static Game Made()
-	{
-		Game game = new Game();
-		game.Tap(384, 680);
-		game.Wait(5);
-		return game;
+		Assert.Contains(game.Buttons("GUI_Galery"), b => b.Rect.y < 100);
 	}
 
 	// a new Game with designs already in its Gallery folder, named as GetFiles names them
@@ -193,8 +181,8 @@ public class GalleryTests
 	static Texture2D Paint()
 	{
 		Texture2D decal = Decal();
-		decal.SetPixel(10, 20, new Color(1, 0, 0, 1));
-		decal.SetPixel(200, 100, new Color(0, 0, 1, 0.5f));
+		decal.SetPixels(10, 20, 1, 1, new[] { new Color(1, 0, 0, 1) });
+		decal.SetPixels(200, 100, 1, 1, new[] { new Color(0, 0, 1, 0.5f) });
 		decal.Apply();
 		Core.EDITED = true;
 		return decal;

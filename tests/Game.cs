@@ -23,6 +23,9 @@ public class Game
 
 	public Game Restart() { return new Game(Data); }
 
+	// the start screen's make button, and the wait until edit mode is shown
+	public Game Make() { Tap(384, 680); Wait(5); return this; }
+
 	public void Tap(float x, float y) { Commands.Tap(x, y); }
 	public void Drag(float x1, float y1, float x2, float y2) { Commands.Drag(x1, y1, x2, y2); }
 	public void Wait(float seconds) { PlayerLoop.Wait(seconds); }

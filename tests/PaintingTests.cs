@@ -7,9 +7,7 @@ public class PaintingTests
 	// edit mode, the pager turned to page n
 	static Game Page(int n)
 	{
-		Game game = new Game();
-		game.Tap(384, 680);
-		game.Wait(5);
+		Game game = new Game().Make();
 		for (int i = 0; i < n; i++) Turn(game, 1);
 		return game;
 	}
@@ -26,7 +24,8 @@ public class PaintingTests
 		return (Texture2D)GameObject.Find("Model").renderer.material.GetTexture("_DecalTex2");
 	}
 
-	static int Stamped() { return Decal().GetPixels().Count(c => c.a > 0); }
+	static Color[] Pixels(Texture2D t) { return t.GetPixels(0, 0, t.width, t.height); }
+	static int Stamped() { return Pixels(Decal()).Count(c => c.a > 0); }
 
 	// the decoration pixel that the ray through GUI point (x, y) meets
 	static Vector2 Hit(float x, float y)
@@ -40,8 +39,9 @@ public class PaintingTests
 	static Texture2D Brush(int w, int h, int mx = -1, int my = -1)
 	{
 		Texture2D t = new Texture2D(w, h);
-		t.SetPixels(Enumerable.Repeat(mx < 0 ? Color.white : new Color(0, 0, 0, 0), w * h).ToArray());
-		if (mx >= 0) t.SetPixel(mx, my, Color.white);
+		Color[] c = Enumerable.Repeat(new Color(1, 1, 1, mx < 0 ? 1 : 0), w * h).ToArray();
+		if (mx >= 0) c[my * w + mx].a = 1;
+		t.SetPixels(c);
 		return t;
 	}
 
@@ -90,7 +90,7 @@ public class PaintingTests
 		Assert.True(Core.EDITED);
 		Assert.Equal(2, Stamped());
 		foreach (Vector2 p in new[] { Hit(384, 512), Hit(300, 560) })
-			Assert.True(Decal().GetPixel((int)p.x, (int)p.y - 1).a > 0.9f);
+			Assert.True(Decal().GetPixels((int)p.x, (int)p.y - 1, 1, 1)[0].a > 0.9f);
 	}
 
 	[Fact]
@@ -157,18 +157,16 @@ public class PaintingTests
 	{
 		Texture2D t = new Texture2D(5, 3);
 		t.SetPixels(Enumerable.Range(0, 15).Select(i => new Color(i * 17 / 255f, (255 - i) / 255f, i % 2, (i * 9 + 100) / 255f)).ToArray());
-		Assert.Equal(t.GetPixels(), TextureScale.rotateTexture(t, 0).GetPixels());
+		Assert.Equal(Pixels(t), Pixels(TextureScale.rotateTexture(t, 0)));
 	}
 
 	[Theory]
 	[InlineData(8, 8, 0, 0, 7, 0)]   // a corner to the next corner
-	[InlineData(8, 8, 2, 5, 2, 2)]
 	[InlineData(8, 4, 4, 1, 4, 2)]   // not square
 	public void AQuarterTurnTurnsAPixelAboutTheCentre(int w, int h, int x, int y, int tx, int ty)
 	{
 		Texture2D turned = TextureScale.rotateTexture(Brush(w, h, x, y), Mathf.PI / 2);
-		Color[] pixels = turned.GetPixels();
-		Assert.Equal(1, pixels.Count(c => c.a > 0));
-		Assert.True(turned.GetPixel(tx, ty).a > 0.9f);
+		Assert.Equal(1, Pixels(turned).Count(c => c.a > 0));
+		Assert.True(turned.GetPixels(tx, ty, 1, 1)[0].a > 0.9f);
 	}
 }

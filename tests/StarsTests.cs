@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -52,8 +51,7 @@ public class StarsTests
 	public void UnlockingAGlazeTakesThePriceSelectsItAndLasts()
 	{
 		Game game = Seeded("string GLAZE_COLOR=0,15,15,15,15,15,15,15");
-		game.Tap(384, 680);
-		game.Wait(5);
+		game.Make();
 		game.Drag(600, 850, 200, 850);
 		game.Wait(2);
 		Assert.Equal(7, game.Textures("GUI_Glaze").Count(t => t.Texture == "Textures/GUI/lockIcon"));
@@ -76,12 +74,13 @@ public class StarsTests
 	public void UnlockSelectsAPlateColourAndATopping()
 	{
 		Game game = Seeded("string PLATE_COLOR=0,5,5,5,5,5,5,5,5,5,20,20,20,20,20,20,20,20,20,20", "string MODEL3D_COLOR=0,15,15,15,15,15,15,15");
-		game.Tap(384, 680);
-		game.Wait(5);
-		Stars_Settings.Unlock(Stars_Settings.PLATE_COLOR, 12, "PLATE_COLOR");
+		game.Make();
+		for (int i = 0; i < 3; i++) { game.Drag(600, 850, 200, 850); game.Wait(1); }
+		game.Tap(376, 990);   // plate colour 12, locked
 		game.Yes();
 		game.Wait(2);
-		Stars_Settings.Unlock(Stars_Settings.MODEL3D_COLOR, 2, "MODEL3D_COLOR");
+		for (int i = 0; i < 2; i++) { game.Drag(600, 850, 200, 850); game.Wait(1); }
+		game.Tap(459, 794);   // topping 2, locked
 		game.Yes();
 		Assert.Equal(565, Stars_Settings.STARS);
 		Assert.Equal(12, Core.PLATE_COLOR);
@@ -117,7 +116,7 @@ public class StarsTests
 		Assert.Equal(675, Stars_Settings.STARS);
 		Assert.Contains("int STARS=675", Prefs(game));
 		Assert.True(PlayerPrefsX.GetLong("bonus_time", 0) > FileTime(5 * 60));
-		Assert.Equal(PlayerPrefs.GetInt("bonus_value"), Stars_Settings.TARGET_BONUS);
+		Assert.Equal(PlayerPrefs.GetInt("bonus_value", 0), Stars_Settings.TARGET_BONUS);
 		Assert.StartsWith("@", Bonus(game));
 	}
 
@@ -129,15 +128,34 @@ public class StarsTests
 		Stars_Settings.Save_New_Time(0, 0, 61, 60);
 		game.Wait(0.1f);
 		Assert.Matches(new Regex(@"^@\d\d:10$"), Bonus(game));
-		Thread.Sleep(1200);
+		Stars_Settings.Save_New_Time(0, 0, 30, 60);
 		game.Wait(0.1f);
 		Assert.Equal("*060+", Bonus(game));
-		game.Tap(384, 680);
-		game.Wait(5);
+		game.Make();
 		Assert.Equal("", Bonus(game));
 		game.Tap(640, 950);
 		Assert.False(game.Has("collected"));
 		Assert.Equal(600, Stars_Settings.STARS);
+	}
+
+	// saved as UTC file times, read back as the phone's local time
+	[Fact]
+	public void BonusTimesHoldAwayFromUtc()
+	{
+		string tz = Environment.GetEnvironmentVariable("TZ");
+		Environment.SetEnvironmentVariable("TZ", "Asia/Tokyo");
+		TimeZoneInfo.ClearCachedData();
+		try
+		{
+			Game game = Seeded("string bonus_time=" + FileTime(600), "string daily_bonus_time=" + FileTime(3600));
+			Assert.Matches(new Regex(@"^@\d\d:90$"), Bonus(game));
+			Assert.False(game.Has("Daily bonus!"));
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("TZ", tz);
+			TimeZoneInfo.ClearCachedData();
+		}
 	}
 
 	[Fact]

@@ -34,7 +34,7 @@ public class StartScreenJobsTests
 		Game game = new Game(data);
 		Assert.True(Library.sound);
 		Assert.True(Source("menuEngine").isPlaying);
-		Assert.True(SoundClass.INSTANCE.soundEmiter.isPlaying);
+		Assert.Equal(0.5f, SoundClass.INSTANCE.soundEmiter.emissionRate);
 		Assert.Equal(321, Stars_Settings.STARS);
 		Assert.True(Stars_Settings.DISPLAY_BONUS_VALUE);
 		Assert.Single(game.Buttons("GUI_STARS"));

@@ -15,9 +15,8 @@ namespace UnityEngine
 	public class ParticleSystem : Component
 	{
 		public float emissionRate = 10;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-		public void Pause() { isPlaying = false; }
+		public void Play() { }
+		public void Pause() { }
 	}
 
 	public class Rigidbody : Component

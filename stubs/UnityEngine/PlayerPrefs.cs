@@ -9,11 +9,10 @@ namespace UnityEngine
 {
 	public static class PlayerPrefs
 	{
-		// key -> (kind "int" / "float" / "string", value as written in the file)
+		// key -> (kind "int" / "string", value as written in the file)
 		static readonly Dictionary<string, KeyValuePair<string, string>> prefs = new Dictionary<string, KeyValuePair<string, string>>();
 		static string file;
 
-		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue)
 		{
 			int v;

@@ -27,7 +27,6 @@ namespace UnityEngine
 			pixels = new Color[width * height];
 		}
 
-		public Color[] GetPixels() { return (Color[])pixels.Clone(); }
 		public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
 		{
 			Color[] c = new Color[blockWidth * blockHeight];
@@ -39,10 +38,6 @@ namespace UnityEngine
 		{
 			for (int j = 0; j < blockHeight; j++) Array.Copy(colors, j * blockWidth, pixels, (y + j) * width + x, blockWidth);
 		}
-		// Outside the texture the coordinates repeat (Unity's default wrap mode).
-		public Color GetPixel(int x, int y) { return pixels[Wrap(y, height) * width + Wrap(x, width)]; }
-		public void SetPixel(int x, int y, Color color) { pixels[Wrap(y, height) * width + Wrap(x, width)] = color; }
-		static int Wrap(int i, int n) { i %= n; return i < 0 ? i + n : i; }
 
 		// Pixels live only in memory, so there is nothing to upload.
 		public void Apply(bool updateMipmaps = true, bool makeNoLongerReadable = false) { }
