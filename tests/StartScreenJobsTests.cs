@@ -12,14 +12,6 @@ public class StartScreenJobsTests
 		return (AudioSource)typeof(SoundClass).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(SoundClass.INSTANCE);
 	}
 
-	static Game Make()
-	{
-		Game game = new Game();
-		game.Tap(384, 680);
-		game.Wait(6);
-		return game;
-	}
-
 	static void Turn(Game game, int pages)
 	{
 		for (int i = 0; i < pages; i++) { game.Drag(600, 1000, 200, 1000); game.Wait(0.7f); }
@@ -73,7 +65,7 @@ public class StartScreenJobsTests
 	[Fact]
 	public void DragsTurnOnePageEachWayAndShortOnesNone()
 	{
-		Game game = Make();
+		Game game = new Game().Make();
 		int views = game.Lines.Count(l => l.StartsWith("[view]"));
 		game.Drag(400, 1000, 385, 1000);
 		game.Wait(0.7f);
@@ -91,7 +83,7 @@ public class StartScreenJobsTests
 	[Fact]
 	public void OnlyTheBrushPagesDrawWithTheirBrush()
 	{
-		Game game = Make();
+		Game game = new Game().Make();
 		Turn(game, 6);
 		Assert.False(Core.DRAW_MODE);
 		Turn(game, 1);
@@ -113,7 +105,7 @@ public class StartScreenJobsTests
 	[InlineData(4, false)]
 	public void AVerticalStartScrollsOnlyTheListPages(int page, bool locked)
 	{
-		Game game = Make();
+		Game game = new Game().Make();
 		Turn(game, page);
 		PlayerLoop.MouseDown(400, 1000);
 		PlayerLoop.Frame();
@@ -132,7 +124,7 @@ public class StartScreenJobsTests
 	[Fact]
 	public void MenuButtonAsksThenLeavesEditForTheStartScreen()
 	{
-		Game game = Make();
+		Game game = new Game().Make();
 		Vector3 model = Camera.main.transform.position;
 		game.Tap(50, 50);
 		game.No();
@@ -157,7 +149,7 @@ public class StartScreenJobsTests
 	[Fact]
 	public void MakingAgainShowsTheResetModelFrostingAndPlate()
 	{
-		Game game = Make();
+		Game game = new Game().Make();
 		ModelCore.showModelFast(Core.FULL_TYPE);
 		ModelCore.showFastZigZag(3);
 		Plate_Core.changeFastPlateModel(Core.PLATE_SIMPLE_TYPE);
@@ -165,8 +157,7 @@ public class StartScreenJobsTests
 		game.Tap(50, 50);
 		game.Yes();
 		game.Wait(2);
-		game.Tap(384, 680);
-		game.Wait(6);
+		game.Make();
 		GameObject model = GameObject.Find("Model"), plate = GameObject.Find("Plate");
 		Assert.Same(ModelCore.INSTANCE.tireMesh, model.GetComponent<MeshFilter>().mesh);
 		Assert.Equal("Textures/Zigzag/pancake-frosting-0", model.renderer.material.GetTexture("_ZigzagTex").name);
@@ -187,8 +178,7 @@ public class StartScreenJobsTests
 		game = game.Restart();
 		Assert.False(Library.sound);
 		Assert.False(Source("menuEngine").isPlaying);
-		game.Tap(384, 680);
-		game.Wait(6);
+		game.Make();
 		Assert.Equal("Textures/GUI/soundOffButtonTexture", game.Textures("GUI_Edit")[1].Texture);
 		game.Tap(628, 50);
 		Assert.True(Library.sound && Source("menuEngine").isPlaying);
