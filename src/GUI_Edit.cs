@@ -103,7 +103,7 @@ public class GUI_Edit : MonoBehaviour
         {
             if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                Plugin.ShowConfirmAlert("Clear all decorations", "Are you sure you want to clear all decorations?", "Cancel", "Clear", gameObject.name, "cancelPress", gameObject.name, "resetTexture");
+                Plugin.ShowConfirmAlert("Clear all decorations", "Are you sure you want to clear all decorations?", "Cancel", "Clear", gameObject.name, "cancelPress", gameObject.name, "resetTextureFast");
             }
             else
             {

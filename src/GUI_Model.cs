@@ -46,7 +46,7 @@ public class GUI_Model : GUI_MENU
 		
 		// Icons are drawn sizeCorect larger than their buttons and offset by half of it, so they
 		// overhang each hit area.
-		GUI.DrawTexture(new Rect(rect.x+Screen.width/2 - size-sizeCorect/2 -margin, rect.y+top_margin-sizeCorect/2, size+sizeCorect, size+sizeCorect), Library.fullGlazeIcon);
+		GUI.DrawTexture(new Rect(rect.x+Screen.width/2 - size-sizeCorect/2 -margin, rect.y+top_margin-sizeCorect/2, size+sizeCorect, size+sizeCorect), Library.tireGlazeIcon);
         if (Core.ACTIVE_MODEL_TYPE == Core.TIRE_TYPE)
             GUI.DrawTexture(new Rect(rect.x + Screen.width / 2 - size - margin, rect.y + top_margin, size, size), Library.selectedIcon);
 
@@ -69,7 +69,7 @@ public class GUI_Model : GUI_MENU
 			
 		}
 		
-		GUI.DrawTexture(new Rect(rect.x+Screen.width/2 - sizeCorect/2 + margin, rect.y+top_margin-sizeCorect/2, size+sizeCorect, size+sizeCorect), Library.tireGlazeIcon);
+		GUI.DrawTexture(new Rect(rect.x+Screen.width/2 - sizeCorect/2 + margin, rect.y+top_margin-sizeCorect/2, size+sizeCorect, size+sizeCorect), Library.fullGlazeIcon);
         if (Core.ACTIVE_MODEL_TYPE == Core.FULL_TYPE)
             GUI.DrawTexture(new Rect(rect.x + Screen.width / 2 + margin, rect.y + top_margin, size, size), Library.selectedIcon);
 		

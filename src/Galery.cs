@@ -173,7 +173,7 @@ public class Galery : MonoBehaviour {
 	public void updateGalleryTexture () {
 		rootModel.transform.position = new Vector3(rootPosition.x + (Core.changeTargetX * 1.5f), rootPosition.y, rootPosition.z);
 
-		// Skipped on the blank slot. The previous design stays on the model in that case.
+		// The blank slot gets the cleared blank model, as in galleryShowScreen.
 		if (GetFiles.galleryImageCount > activeImageId) {
 			ModelCore.showModelFast (Core.getModelTypeId ( GetFiles.getModelType (activeImageId)) );
 			Plate_Core.changeFastPlateModel (Core.getPlateTypeId (GetFiles.getGalleryPlate (activeImageId)) );
@@ -187,6 +187,16 @@ public class Galery : MonoBehaviour {
 			Models3D.show_model( GetFiles.getModel3D_1( activeImageId), GetFiles.getModel3D_2( activeImageId));
 
 			Plate_Core.ChangeModelFast ( Core.getModelTypeId ( GetFiles.getModelType (activeImageId) ) );
+		} else {
+			ModelCore.showFastZigZag (0);
+			donutModel.renderer.material.SetTexture ("_DecalTex", Library.CLEAR_TEXTURE);
+			donutModel.renderer.material.SetTexture ("_DecalTex2", Library.CLEAR_TEXTURE);
+			ColorScreen.changeTextureFast (0);
+			ColorScreen.selectCakeTextureFast (0);
+
+			Models3D.show_model (0, 0);
+
+			Plate_Core.ChangeModelFast (Core.TIRE_TYPE);
 		}
 
 		Hashtable args = iTween.Hash ();
@@ -282,11 +292,11 @@ public class Galery : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Deletes the design at activeImageId. Calls made while an animation runs, or when the gallery
-	/// is empty, do nothing.
+	/// Deletes the design at activeImageId. Calls made while an animation runs, or on the blank slot
+	/// (an empty gallery), do nothing.
 	/// </summary>
 	public void removeImage () {
-		if (GetFiles.galleryImageCount > 0) {
+		if (GetFiles.galleryImageCount > activeImageId) {
 			if (available) {
 				// Deleting the last remaining design leaves nothing to show, so the screen returns
 				// to the start menu without animating.
@@ -297,6 +307,7 @@ public class Galery : MonoBehaviour {
 					GUI_Galery.ACTIVE = false;
 					GUI_StartScreen.backToStartMenu ();
 				} else {
+					available = false;
 					// Calculate start Position
 					rootPosition = new Vector3 (rootModel.transform.position.x, rootModel.transform.position.y, rootModel.transform.position.z);
 

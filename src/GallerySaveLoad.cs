@@ -20,6 +20,6 @@ public class GallerySaveLoad : MonoBehaviour {
 		Texture2D texture = modelObject.renderer.material.GetTexture ("_DecalTex2") as Texture2D;
 		// The timestamp prefix has a fixed width of 14 characters. The design settings follow it
 		// as two-digit fields that GetFiles reads back by fixed offsets from the end of the name.
-		GetFiles.saveImageToGallery( texture, DateTime.Now.ToString ("MMddyyyyhhmmss"), Core.GLAZE_COLOR, Core.CAKE_COLOR, Core.getIntPlateTypeId (), Core.PLATE_COLOR+1, Core.ZIG_ZAG_COLOR, Core.getIntModelTypeId(), Core.ACTIVE_MODEL3D_1, Core.ACTIVE_MODEL3D_2); 
+		GetFiles.saveImageToGallery( texture, DateTime.Now.ToString ("MMddyyyyHHmmss"), Core.GLAZE_COLOR, Core.CAKE_COLOR, Core.getIntPlateTypeId (), Core.PLATE_COLOR+1, Core.ZIG_ZAG_COLOR, Core.getIntModelTypeId(), Core.ACTIVE_MODEL3D_1, Core.ACTIVE_MODEL3D_2); 
 	}
 }

@@ -81,9 +81,8 @@ public class MouseOrbitImproved : MonoBehaviour {
 				y = yMaxLimit;
 			var rotationPretend = Quaternion.Euler(y, x, 0);
 			
-			// Only the y component of the quaternion is taken from the orbit rotation, while x, z
-			// and w stay from the target, so this is not a pure yaw rotation.
-			target.localRotation = new Quaternion(target.localRotation.x, rotationPretend.y, target.localRotation.z, target.localRotation.w);
+			// Only the yaw follows the drag; the target keeps its own pitch and roll.
+			target.localRotation = Quaternion.Euler(target.localRotation.eulerAngles.x, x, target.localRotation.eulerAngles.z);
 			
 
         }

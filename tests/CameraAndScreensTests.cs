@@ -61,7 +61,7 @@ public class CameraAndScreensTests
 		g.Drag(100, 400, 500, 400);   // Mouse X is a tenth of the pixels: 1.2 degrees a pixel
 		Assert.Equal(120, cam.eulerAngles.y, 1);
 		Assert.Equal(5, Vector3.Distance(cam.position, target.position), 3);
-		Assert.NotEqual(0, target.eulerAngles.y, 1);
+		Assert.Equal(120, target.eulerAngles.y, 1);
 		Assert.Equal(0, target.eulerAngles.x, 3);
 		g.Drag(300, 400, 400, 200);   // the pitch goes up 48 from 30, held at yMinLimit
 		Assert.Equal(20, cam.eulerAngles.x, 1);

@@ -36,6 +36,8 @@ public class EditPagesTests
 		Assert.Equal("Textures/Glaze/full-glaze-3", Tex("Model"));
 		Assert.True(Core.CHANGED);
 		Assert.Equal(404, game.Textures("GUI_Model").Single(t => t.Texture == "Textures/GUI/selectedIcon").Rect.x);
+		// the tire button on the left pictures the tire, the full button the full model
+		Assert.Equal(new[] { "tire", "full" }, game.Textures("GUI_Model").Where(t => t.Texture.Contains("glaze-icon")).OrderBy(t => t.Rect.x).Select(t => t.Texture.Split('/')[2].Split('-')[0]));
 		Assert.Equal(0, Count(game, "Set Tire"));
 		game.Tap(500, 870);
 		game.Wait(1.3f);

@@ -88,6 +88,8 @@ public class GalleryTests
 		Assert.Equal(2, Files(game).Length);
 		game.Tap(384, 909);
 		game.Yes();
+		game.Tap(384, 909);   // a second delete while the first slides
+		game.Yes();
 		game.Wait(1.5f);
 		Assert.Equal(new[] { files[0] }, Files(game));
 		Assert.Equal(Glaze(files[0]), Shown());
