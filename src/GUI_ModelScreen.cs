@@ -34,10 +34,10 @@ public class GUI_ModelScreen : MonoBehaviour
 
         // Removes the default button backgrounds for every OnGUI using the shared skin, so only
         // drawn textures show.
-        GUI.skin.button.normal.background = (Texture2D)null;
-        GUI.skin.button.focused.background = (Texture2D)null;
-        GUI.skin.button.hover.background = (Texture2D)null;
-        GUI.skin.button.active.background = (Texture2D)null;
+        GUI.skin.button.normal.background = null;
+        GUI.skin.button.focused.background = null;
+        GUI.skin.button.hover.background = null;
+        GUI.skin.button.active.background = null;
 
         float posY = GUI_Drawer.getYPos() + 90;
 

@@ -66,7 +66,7 @@ public class GUI_STARS : MonoBehaviour
 		// StarCounts
 
         int starsX = Screen.width - 10;
-        int starsY = (int) Settings.ScaleX(30f) + (int) Core.adHeight;
+        int starsY = Settings.ScaleX(30f) + (int) Core.adHeight;
      
         DisplayStars(Stars_Settings.STARS, starsX, starsY);
 
@@ -181,7 +181,7 @@ public class GUI_STARS : MonoBehaviour
 					ID=0;
 
 
-				px -= (int) Settings.ScaleX(w[ID]);
+				px -= Settings.ScaleX(w[ID]);
 				DrawNumber(ID, px, py);
 
 				m *= 10;
@@ -218,7 +218,7 @@ public class GUI_STARS : MonoBehaviour
 
 		// Moves left by the glyph's scaled width before drawing, matching the right-to-left
 		// layout.
-		x -= (int) Settings.ScaleX(w[id]);
+		x -= Settings.ScaleX(w[id]);
 
 		DrawImage( x, y, px[id], py[id], w[id], h[id] );
 

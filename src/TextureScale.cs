@@ -47,22 +47,22 @@ public class TextureScale
                 Color c11 = sourcePixels[y2 * width + x2];
                 // Channels are scaled to 0..255 here and truncated to int below, so the output is
                 // quantized to 8-bit steps.
-                float R22 = (float)c22.r * 255;
-                float G22 = (float)c22.g * 255;
-                float B22 = (float)c22.b * 255;
-                float A22 = (float)c22.a * 255;
-                float R12 = (float)c12.r * 255;
-                float G12 = (float)c12.g * 255;
-                float B12 = (float)c12.b * 255;
-                float A12 = (float)c12.a * 255;
-                float R21 = (float)c21.r * 255;
-                float G21 = (float)c21.g * 255;
-                float B21 = (float)c21.b * 255;
-                float A21 = (float)c21.a * 255;
-                float R11 = (float)c11.r * 255;
-                float G11 = (float)c11.g * 255;
-                float B11 = (float)c11.b * 255;
-                float A11 = (float)c11.a * 255;
+                float R22 = c22.r * 255;
+                float G22 = c22.g * 255;
+                float B22 = c22.b * 255;
+                float A22 = c22.a * 255;
+                float R12 = c12.r * 255;
+                float G12 = c12.g * 255;
+                float B12 = c12.b * 255;
+                float A12 = c12.a * 255;
+                float R21 = c21.r * 255;
+                float G21 = c21.g * 255;
+                float B21 = c21.b * 255;
+                float A21 = c21.a * 255;
+                float R11 = c11.r * 255;
+                float G11 = c11.g * 255;
+                float B11 = c11.b * 255;
+                float A11 = c11.a * 255;
                 double fr1, fr2;
                 // On a whole-number position floor equals ceiling; fixed weights avoid dividing by
                 // zero.
