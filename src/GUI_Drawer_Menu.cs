@@ -248,8 +248,6 @@ public class GUI_Drawer_Menu : MonoBehaviour {
 		
 		if (isMove)	return;
 		
-		GUI_MENU prM = (GUI_MENU)menuItems[previewPosition];
-		
 		// On a quick release (under 20 steps), moving more than 100 px turns one page. On a slow
 		// drag, the menu itself must have moved more than 100 px.
 		if (speed < 20)
@@ -456,7 +454,7 @@ public class GUI_Drawer_Menu : MonoBehaviour {
 		float pu = 7*Screen.width + px;
 		float mm = 0;
 		
-		if (pu  >= -(Screen.width*1) && pu < 106)
+		if (pu  >= -Screen.width && pu < 106)
 		{
 			mm = 1 - pu / 106;
 			
@@ -470,8 +468,8 @@ public class GUI_Drawer_Menu : MonoBehaviour {
 		}
 		
 		
-		if (pu <= -(Screen.width*1))
-				mm = 1 + (pu+Screen.width*1) / 106;
+		if (pu <= -Screen.width)
+				mm = 1 + (pu+Screen.width) / 106;
 		
 		
 		if (!INSTANCE.undoAvalible)

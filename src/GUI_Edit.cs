@@ -33,7 +33,7 @@ public class GUI_Edit : MonoBehaviour
         // Both flags must be set to draw; while the share capture hides menu icons, the edit
         // buttons vanish too.
         if (!GUI_Share.menuIconVisible)
-            return; ;
+            return;
 
 
         drawMenu();

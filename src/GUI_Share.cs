@@ -51,10 +51,7 @@ public class GUI_Share : GUI_MENU
         //Draw Share Button
         if (Core.CHANGED || Core.EDITED)
         {
-           
-            float margin = 120;
-
-            margin = 60;
+            float margin = 60;
 
             GUI.DrawTexture(
                 new Rect(rect.x + Screen.width / 2 - Settings.ScaleX(100) / 2, y + Settings.ScaleX(margin),
@@ -99,9 +96,7 @@ public class GUI_Share : GUI_MENU
         }
         else
         {
-            float margin = 120;
-
-            margin = 60;
+            float margin = 60;
 
             if (Library.gallery3DinactiveButtonTexture)
             {

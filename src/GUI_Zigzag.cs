@@ -60,9 +60,6 @@ public class GUI_Zigzag : GUI_MENU
         int col_cnt = 4;
         int row_cnt = 2;
 
-        float size_y = sizeY;
-        float size_x = sizeX;
-        
         // Centres the scaled chart horizontally within the panel and vertically in the drawer
         // height below the top margin.
         float x = getRect().x + (Screen.width - Settings.ScaleX(IconsLibrary.zigzagTexture2d.width))/2;
@@ -94,9 +91,9 @@ public class GUI_Zigzag : GUI_MENU
                  id = c + r * col_cnt;
 
                 tempRect = new Rect(
-                     x + size_x * c - marginX,
-                     y + size_y * r - marginY,
-                     size_x, size_y
+                     x + sizeX * c - marginX,
+                     y + sizeY * r - marginY,
+                     sizeX, sizeY
                 );
 
                 if (Stars_Settings.ZIGZAG_COLOR[id] > 0)

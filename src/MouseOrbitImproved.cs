@@ -79,8 +79,6 @@ public class MouseOrbitImproved : MonoBehaviour {
 				y = yMinLimit;
 			if(y > yMaxLimit)
 				y = yMaxLimit;
-			var rotationPretend = Quaternion.Euler(y, x, 0);
-			
 			// Only the yaw follows the drag; the target keeps its own pitch and roll.
 			target.localRotation = Quaternion.Euler(target.localRotation.eulerAngles.x, x, target.localRotation.eulerAngles.z);
 			

@@ -87,8 +87,6 @@ public class PlateScreen : MonoBehaviour
 		selectedTexture = id;
 		available = false;
 		
-		selectedTexture = id;
-		
 		Hashtable animationPos = iTween.Hash ();
 		animationPos.Add ("x", 0);
 		animationPos.Add ("y", 0);

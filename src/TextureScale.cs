@@ -36,13 +36,11 @@ public class TextureScale
                 // The floor and ceiling neighbours are clamped to the edges, so positions outside
                 // the source repeat its border pixels.
                 int x1 = (int)Mathf.Floor(newX); x1 = Mathf.Max(0, x1); x1 = Mathf.Min(width - 1, x1);
-                int y3 = (int)Mathf.Floor(newY); y3 = Mathf.Max(0, y3); y3 = Mathf.Min(height - 1, y3);
+                int y1 = (int)Mathf.Floor(newY); y1 = Mathf.Max(0, y1); y1 = Mathf.Min(height - 1, y1);
                 int x2 = (int)Mathf.Ceil(newX); x2 = Mathf.Min(width - 1, x2); x2 = Mathf.Max(0, x2);
-                int y1 = y3;
                 int y2 = (int)Mathf.Ceil(newY); y2 = Mathf.Min(height - 1, y2); y2 = Mathf.Max(0, y2);
-                int x3 = x1;
-                Color c22 = sourcePixels[y1 * width + x3];
-                Color c12 = sourcePixels[y2 * width + x3];
+                Color c22 = sourcePixels[y1 * width + x1];
+                Color c12 = sourcePixels[y2 * width + x1];
                 Color c21 = sourcePixels[y1 * width + x2];
                 Color c11 = sourcePixels[y2 * width + x2];
                 // Channels are scaled to 0..255 here and truncated to int below, so the output is
@@ -66,16 +64,16 @@ public class TextureScale
                 double fr1, fr2;
                 // On a whole-number position floor equals ceiling; fixed weights avoid dividing by
                 // zero.
-                if (x2 == x3)
+                if (x2 == x1)
                 {
                     fr1 = 1;
                     fr2 = 0;
                 }
                 else
                 {
-                    // These are linear weights. newX = 3.25 gives x3 = 3 and x2 = 4, so fr1 = 0.75
+                    // These are linear weights. newX = 3.25 gives x1 = 3 and x2 = 4, so fr1 = 0.75
                     // and fr2 = 0.25.
-                    fr1 = ((double)x2 - newX) / ((double)x2 - x3); fr2 = ((double)newX - x3) / ((double)x2 - x3);
+                    fr1 = ((double)x2 - newX) / ((double)x2 - x1); fr2 = ((double)newX - x1) / ((double)x2 - x1);
                 }
                 double R1 = fr1 * R22 + fr2 * R21;
                 double G1 = fr1 * G22 + fr2 * G21;
@@ -86,14 +84,14 @@ public class TextureScale
                 double B2 = fr1 * B12 + fr2 * B11;
                 double A2 = fr1 * A12 + fr2 * A11;
                 double fy1, fy2;
-                if (y2 == y3)
+                if (y2 == y1)
                 {
                     fy1 = 1;
                     fy2 = 0;
                 }
                 else
                 {
-                    fy1 = ((double)y2 - newY) / ((double)y2 - y3); fy2 = ((double)newY - y3) / ((double)y2 - y3);
+                    fy1 = ((double)y2 - newY) / ((double)y2 - y1); fy2 = ((double)newY - y1) / ((double)y2 - y1);
                 }
                 // The two row blends are mixed vertically with the same weights, then clamped to
                 // 0..255.
