@@ -24,15 +24,15 @@ public class GUI_Drawer : MonoBehaviour {
 
         pos3 = Settings.ScaleX(340);
 		
-		float x = Screen.width;
-        float y = Screen.height +10;
+		float width = Screen.width;
+        float height = Screen.height +10;
 
 
 
 	    Core.RETINA_TEST();
         // The drawer starts with a ScaleX(100) strip visible. Its height is Screen.height+10, so
         // it extends past the bottom.
-        drawerRect = new Rect(Screen.width / 2 - x / 2 ,   Screen.height - Settings.ScaleX(100), x, y);
+        drawerRect = new Rect(Screen.width / 2 - width / 2 ,   Screen.height - Settings.ScaleX(100), width, height);
 		
 		
 		

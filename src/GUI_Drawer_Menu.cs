@@ -116,7 +116,7 @@ public class GUI_Drawer_Menu : MonoBehaviour {
 		
 		if (mouseDown && !isMove)
 		{
-			float miusX = Input.mousePosition.x - startX;
+			float minusX = Input.mousePosition.x - startX;
 			float minusY = Input.mousePosition.y - startY;
 			
 			// Only pages 3, 5, 6 and 7 lock to vertical scrolling once the drag passes
@@ -129,16 +129,16 @@ public class GUI_Drawer_Menu : MonoBehaviour {
 			
 			// Paging starts after 20 px. That 20 is subtracted so the menu does not jump. BLOCK
 			// makes buttons ignore presses during a swipe.
-			if (Mathf.Abs(miusX) > 20 && !yLock)
+			if (Mathf.Abs(minusX) > 20 && !yLock)
 			{
 				Core.BLOCK = true;
 				xLock = true;
 				
 				
-				if (miusX > 0)
-					px = startMenuX + miusX - 20;
+				if (minusX > 0)
+					px = startMenuX + minusX - 20;
 				else
-					px = startMenuX + miusX + 20;
+					px = startMenuX + minusX + 20;
 				
 				
 			}

@@ -42,11 +42,8 @@ public class GUI_Glaze : GUI_MENU
     void drawButtons()
     {
 
-        int sizeX = 4;
-        int sizeY = 2;
-
-        float selfSizeX = this.sizeX;
-        float selfSizeY = this.sizeY;
+        int countX = 4;
+        int countY = 2;
 
 
         // Centres the grid image horizontally within this menu's page, which slides with the
@@ -65,14 +62,14 @@ public class GUI_Glaze : GUI_MENU
         GUI.DrawTexture(rect, IconsLibrary.glazeTireTexture2d);
 
 
-        for (int Y = 0; Y < sizeY; Y++)
+        for (int y = 0; y < countY; y++)
         {
-            for (int x = 0; x < sizeX; x++)
+            for (int x = 0; x < countX; x++)
             {
                 // Row-major index, 0–7; GLAZE_COLOR must hold at least 8 entries.
-                int id = x + Y * sizeX;
+                int id = x + y * countX;
 
-                rect = new Rect(posX + selfSizeX * x - marginX, posY + selfSizeY * Y - marginY, selfSizeX, selfSizeY);
+                rect = new Rect(posX + sizeX * x - marginX, posY + sizeY * y - marginY, sizeX, sizeY);
 
                 // A value above zero means locked; the button unlocks and never selects.
                 if (Stars_Settings.GLAZE_COLOR[id] > 0)

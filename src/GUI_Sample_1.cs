@@ -55,7 +55,7 @@ public class GUI_Sample_1 : GUI_MENU
         int col_cnt = 6;
         int row_cnt = 14;
 
-        float mY = Settings.ScaleX(90);
+        float size_x = Settings.ScaleX(90);
 
         float size_y = Settings.ScaleX(84);
 
@@ -94,9 +94,9 @@ public class GUI_Sample_1 : GUI_MENU
             {
 
                 Rect tempRect = new Rect(
-                    x + (mY + margin) * c,
+                    x + (size_x + margin) * c,
                     y + (size_y + marginY) * r,
-                    mY, size_y
+                    size_x, size_y
                 );
 
                 // Row-major index; it runs from 0 to 83, so SAMPLE_2 needs at least 84 entries.

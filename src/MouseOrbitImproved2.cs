@@ -83,14 +83,14 @@ public class MouseOrbitImproved2 : MonoBehaviour {
 				y = yMinLimit;
 			if(y > yMaxLimit)
 				y = yMaxLimit;
-			var rotationPretend = Quaternion.Euler(y, x, 0);
+			var rotation = Quaternion.Euler(y, x, 0);
 			
 			// The camera sits at distance on the negative local z axis, then is rotated around the
 			// target, e.g. distance 5 at y 90 puts it 5 units straight above.
 			var position = new Vector3(0, 0, -distance);
-			var cameraPosition = rotationPretend * position + target.position;
+			var cameraPosition = rotation * position + target.position;
 			
-            transform.rotation = rotationPretend;
+            transform.rotation = rotation;
             transform.position = cameraPosition;
 			
 
