@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Issue 4: the start screen, making, the drawer pager, leaving edit mode, the music.
+// The start screen, making, the drawer pager, leaving edit mode, the music.
 public class StartScreenJobsTests
 {
 	static AudioSource Source(string field)
