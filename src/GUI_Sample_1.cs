@@ -14,12 +14,6 @@ public class GUI_Sample_1 : GUI_MENU
 
     private float top_margin = 30;
 
-    public GUI_Sample_1()
-        : base()
-    {
-
-    }
-
     void Start()
     {
 

@@ -17,12 +17,6 @@ public class GUI_Share : GUI_MENU
 
     public static GUI_Share INSTANCE;
 
-    public GUI_Share()
-        : base()
-    {
-
-    }
-
     void Start()
     {
         // The static instance is set only after Start, so other scripts must not use it before

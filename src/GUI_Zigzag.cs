@@ -16,12 +16,6 @@ public class GUI_Zigzag : GUI_MENU
 
     private float top_margin = 20;
 
-    public GUI_Zigzag()
-        : base()
-    {
-
-    }
-
     void Start()
     {
 
